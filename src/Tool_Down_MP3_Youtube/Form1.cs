@@ -16,6 +16,7 @@ namespace DownloadMP3Youtube
         private ChromeDriverService chromeServer = ChromeDriverService.CreateDefaultService();
         private ChromeDriver chrome;
         private ChromeOptions chromeOption;
+        private string converterSite = Environment.GetEnvironmentVariable("CONVERTER_SITE") ?? "https://www.onlinevideoconverter.com"; //Website chuyển đổi
         public frmMain()
         {
             InitializeComponent();
@@ -97,7 +98,7 @@ namespace DownloadMP3Youtube
             chromeOption.AddArgument("headless"); //Chạy Chrome ẩn
             chromeOption.AddArgument("disable-infobars");
             chrome = new ChromeDriver(chromeServer, chromeOption); //Mở Chrome
-            chrome.Navigate().GoToUrl("https://www.onlinevideoconverter.com/youtube-converter"); //Đi đến website này
+            chrome.Navigate().GoToUrl(converterSite + "/youtube-converter"); //Đi đến website này
             chrome.FindElementById("texturl").SendKeys(txtLink.Text.Trim()); //Chèn Link Youtube
             chrome.FindElementById("select_main").Click(); //Nhấn định dạng xuất tải về
             chrome.FindElementByXPath(@"//*[@id=""select_main""]/div/ul[1]/li[2]/a").Click(); //Chọn MP3
@@ -137,7 +138,7 @@ namespace DownloadMP3Youtube
             chromeOption.AddArgument("--headless"); //Chạy Chrome ẩn
             chromeOption.AddArgument("--disable-infobars");
             chrome = new ChromeDriver(chromeServer, chromeOption); //Mở Chrome
-            chrome.Navigate().GoToUrl("https://www.onlinevideoconverter.com/youtube-converter");//Đi đến website
+            chrome.Navigate().GoToUrl(converterSite + "/youtube-converter");//Đi đến website
             chrome.FindElementById("texturl").SendKeys(txtLink.Text.Trim()); //Chèn Link Youtube
             chrome.FindElementById("select_main").Click(); //Nhấn định dạng xuất tải về
             chrome.FindElementByXPath(@"//*[@id=""select_main""]/div/ul[1]/li[2]/a").Click(); //Chọn MP3
@@ -182,7 +183,7 @@ namespace DownloadMP3Youtube
         private void timerConvert_Tick(object sender, EventArgs e)
         {
             //Nếu URL trả về trang thành công thì mới xử lý
-            if (chrome.Url == "https://www.onlinevideoconverter.com/success")
+            if (chrome.Url == converterSite + "/success")
             {               
                 timerConvert.Stop(); //Dừng timer
                 timerConvert.Dispose();
@@ -210,21 +211,22 @@ namespace DownloadMP3Youtube
                 int heigth = ele.Size.Height;
                 int X = ele.Location.X;
                 int Y = ele.Location.Y;
-                DirectoryInfo dir = new DirectoryInfo(Application.StartupPath + "\\QR");
+                DirectoryInfo dir = new DirectoryInfo(Path.Combine(Application.StartupPath, "QR"));
                 if (!dir.Exists)
                 {
                     dir.Create();
+                    dir.Refresh(); //Cập nhật lại thông tin thư mục vừa tạo
                 }
                 dir.Attributes = FileAttributes.Normal;
                 Rectangle cropScreen = new Rectangle(X, Y, width, heigth);
-                chrome.GetScreenshot().SaveAsFile(dir + @"\Test.png", ScreenshotImageFormat.Png);
-                Bitmap bit = new Bitmap(dir + @"\Test.png");
+                chrome.GetScreenshot().SaveAsFile(Path.Combine(dir.FullName, "Test.png"), ScreenshotImageFormat.Png);
+                Bitmap bit = new Bitmap(Path.Combine(dir.FullName, "Test.png"));
                 var cloneBit = bit.Clone(cropScreen, bit.PixelFormat);
-                cloneBit.Save(dir + @"\" + nameMp3.ToString() + ".png");
+                cloneBit.Save(Path.Combine(dir.FullName, nameMp3.ToString() + ".png"));
                 bit.Dispose();
-                File.Delete(dir + @"\Test.png");
+                File.Delete(Path.Combine(dir.FullName, "Test.png"));
                 picQR.Visible = true;
-                picQR.ImageLocation = dir + @"\" + nameMp3.ToString() + ".png";//Lấy đường dẫn hình mã QR
+                picQR.ImageLocation = Path.Combine(dir.FullName, nameMp3.ToString() + ".png");//Lấy đường dẫn hình mã QR
                 dir.Attributes = FileAttributes.Hidden;
             }
         }
