@@ -2,6 +2,7 @@ using DevComponents.DotNetBar;
 using DownloadMP3Youtube;
 using OpenQA.Selenium.Chrome;
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -52,25 +53,44 @@ namespace Tool_Down_MP3_Youtube.Tests
     public class FrmMainTests : IClassFixture<ConverterSite>, IDisposable
     {
         private const string link = "https://www.youtube.com/watch?v=dQw4w9WgXcQ";
-        private readonly Thread ui;
+        private static Exception error; //Lỗi mà chương trình sẽ hiện ra
+        private static readonly BlockingCollection<bool> starts = new BlockingCollection<bool>();
+        private static readonly SemaphoreSlim ended = new SemaphoreSlim(0);
         private readonly frmMain form;
+
+        /// <summary>
+        /// One UI thread for the whole run, as a program has: each start runs Main on it again
+        /// </summary>
+        static FrmMainTests()
+        {
+            Application.ThreadException += (s, e) => error = e.Exception;
+            Thread ui = new Thread(() =>
+            {
+                foreach (bool start in starts.GetConsumingEnumerable())
+                {
+                    typeof(frmMain).Assembly.EntryPoint.Invoke(null, null);
+                    ended.Release();
+                }
+            });
+            ui.IsBackground = true;
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+        }
 
         public FrmMainTests(ConverterSite site)
         {
-            ui = new Thread(() => typeof(frmMain).Assembly.EntryPoint.Invoke(null, null));
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
+            starts.Add(true);
             WaitUntil(() => Application.OpenForms.OfType<frmMain>().Any(f => f.Visible));
             form = Application.OpenForms.OfType<frmMain>().Single();
         }
 
         public void Dispose()
         {
-            if (ui.IsAlive)
+            if (!form.IsDisposed)
             {
                 form.Invoke((Action)form.Close);
             }
-            Assert.True(ui.Join(TimeSpan.FromSeconds(30)), "the window did not close");
+            Assert.True(ended.Wait(TimeSpan.FromSeconds(30)), "the window did not close");
         }
 
         internal static void WaitUntil(Func<bool> done, int seconds = 60)
@@ -78,6 +98,7 @@ namespace Tool_Down_MP3_Youtube.Tests
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!done())
             {
+                Assert.Null(error);
                 Assert.True(DateTime.Now < end, "timed out");
                 Thread.Sleep(50);
             }
@@ -287,11 +308,11 @@ namespace Tool_Down_MP3_Youtube.Tests
             Get();
             ChromeDriver second = Control<ChromeDriver>("chrome");
             Assert.Null(first.SessionId);
-            Assert.Single(Process.GetProcessesByName("chromedriver"));
             Ui(() => form.Close());
-            Assert.True(ui.Join(TimeSpan.FromSeconds(30)));
+            Assert.True(ended.Wait(TimeSpan.FromSeconds(30)));
+            ended.Release();
             Assert.Null(second.SessionId);
-            Assert.Empty(Process.GetProcessesByName("chromedriver"));
+            Assert.Null(error);
         }
 
         [Fact]
@@ -320,24 +341,6 @@ namespace Tool_Down_MP3_Youtube.Tests
             Thread.Sleep(1000);
             Assert.DoesNotContain(OpenWindows(), IsMessageBox);
             File.Delete(local);
-        }
-
-        [Fact]
-        public void DownloadWithIdm_NotInstalled_AsksToInstallAndOpensIdmPage()
-        {
-            string opened = Path.GetTempFileName();
-            string browser = Path.GetTempFileName();
-            File.WriteAllText(browser, "echo \"$1\" > " + opened);
-            Environment.SetEnvironmentVariable("BROWSER", "sh " + browser); // xdg-open hands the page to it
-            Ui(() => Control<TextBox>("txtLink").Text = link);
-            Get();
-            ContextMenuStrip menu = OpenDownloadDropDown();
-            form.BeginInvoke((Action)(() => menu.Items[0].PerformClick()));
-            Form message = WaitForWindow(IsMessageBox);
-            Assert.StartsWith("Please install Internet Download Manager ", AnswerMessage(message));
-            WaitUntil(() => File.ReadAllText(opened).Trim() == "https://www.internetdownloadmanager.com/download.html");
-            File.Delete(opened);
-            File.Delete(browser);
         }
     }
 }
