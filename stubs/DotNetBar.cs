@@ -72,6 +72,7 @@ namespace DevComponents.DotNetBar
     {
         private const int arrowWidth = 18;
         private ContextMenuStrip subItemsMenu;
+        private bool arrowPressed;
 
         public eButtonColor ColorTable { get; set; }
         public RoundRectangleShapeDescriptor Shape { get; set; }
@@ -92,9 +93,24 @@ namespace DevComponents.DotNetBar
                     subItemsMenu.Items.Add(item.Text, item.Icon?.ToBitmap(), (s, a) => item.RaiseClick());
                 }
                 subItemsMenu.Show(this, new Point(0, Height));
+                arrowPressed = true;
                 return;
             }
+            arrowPressed = false;
             base.OnMouseDown(e);
+        }
+
+        /// <summary>
+        /// Nhấn phần mũi tên chỉ mở menu, không Click nút
+        /// </summary>
+        protected override void OnClick(EventArgs e)
+        {
+            if (arrowPressed)
+            {
+                arrowPressed = false;
+                return;
+            }
+            base.OnClick(e);
         }
 
         /// <summary>
