@@ -53,13 +53,17 @@ namespace DownloadMP3Youtube
                     {
                         return;
                     }
+                    //Lấy dữ liệu trên form trước khi tạo Thread, vì Thread không được đọc control của form
+                    string link = txtLink.Text.Trim();
+                    int bitrate = rad128Kbps.Checked ? 128 : rad192Kbps.Checked ? 192 : rad320Kbps.Checked ? 320 : 256;
                     //Nếu checkbox cho phép cắt thời gian
                     if (chkThoiGian.Checked == true)
                     {
+                        string timeFrom = txtTu.Text, timeTo = txtDen.Text;
                         //Tạo Thread để xử lý MP3
                         Thread t = new Thread(() =>
                     {
-                        ConvertWebAtTime(txtTu.Text, txtDen.Text);
+                        ConvertWebAtTime(link, bitrate, timeFrom, timeTo);
                     });
                         t.Start(); //Bắt đầu
                         t.Join(); //Hoàn thành Thread
@@ -75,7 +79,7 @@ namespace DownloadMP3Youtube
                         //Tạo Thread để xử lý MP3
                         Thread t = new Thread(() =>
                     {
-                        ConvertWebNotTime();
+                        ConvertWebNotTime(link, bitrate);
                     });
                         t.Start();
                         t.Join();
@@ -91,7 +95,9 @@ namespace DownloadMP3Youtube
         /// <summary>
         /// Xử lý không cắt thời gian
         /// </summary>
-        private void ConvertWebNotTime()
+        /// <param name="link">Link Youtube</param>
+        /// <param name="bitrate">Chất lượng MP3 (Kbps)</param>
+        private void ConvertWebNotTime(string link, int bitrate)
         {
             chromeServer.HideCommandPromptWindow = true; //Ẩn cmd khi xử lý qua chrome
             chromeOption = new ChromeOptions();
@@ -99,23 +105,23 @@ namespace DownloadMP3Youtube
             chromeOption.AddArgument("disable-infobars");
             chrome = new ChromeDriver(chromeServer, chromeOption); //Mở Chrome
             chrome.Navigate().GoToUrl(converterSite + "/youtube-converter"); //Đi đến website này
-            chrome.FindElementById("texturl").SendKeys(txtLink.Text.Trim()); //Chèn Link Youtube
+            chrome.FindElementById("texturl").SendKeys(link); //Chèn Link Youtube
             chrome.FindElementById("select_main").Click(); //Nhấn định dạng xuất tải về
             chrome.FindElementByXPath(@"//*[@id=""select_main""]/div/ul[1]/li[2]/a").Click(); //Chọn MP3
             chrome.FindElementById("advanced-options-link").Click(); //Mở tùy chọn nâng cao
             Thread.Sleep(2000); //Delay 2s vì đợi tùy chọn nâng cao tải
             chrome.FindElementByXPath(@"//*[@id=""audioBitrate""]").Click(); //Bắt đầu nhấn tùy chọn chất lượng bitrate mp3 
-            if (rad128Kbps.Checked == true)
+            if (bitrate == 128)
             {
                 chrome.FindElementByXPath(@"//*[@id=""audioBitrate""]/div/ul/li[4]/a").Click();//Nhấn MP3 chất lượng 128kbps
 
             }
-            else if (rad192Kbps.Checked == true)
+            else if (bitrate == 192)
             {
                 chrome.FindElementByXPath(@"//*[@id=""audioBitrate""]/div/ul/li[3]/a").Click();// Nhấn MP3 chất lượng 192kbps
 
             }
-            else if (rad320Kbps.Checked == true)
+            else if (bitrate == 320)
             {
                 chrome.FindElementByXPath(@"//*[@id=""audioBitrate""]/div/ul/li[1]/a").Click();//Nhấn MP3 chất lượng 320kbps
             }
@@ -129,9 +135,11 @@ namespace DownloadMP3Youtube
         /// <summary>
         /// Xử lý có cắt thời gian
         /// </summary>
+        /// <param name="link">Link Youtube</param>
+        /// <param name="bitrate">Chất lượng MP3 (Kbps)</param>
         /// <param name="timeFrom">Thời gian bắt đầu cắt</param>
         /// <param name="timeTo">Thời gian kết thúc cắt</param>
-        private void ConvertWebAtTime(string timeFrom,string timeTo)
+        private void ConvertWebAtTime(string link, int bitrate, string timeFrom,string timeTo)
         {
             chromeServer.HideCommandPromptWindow = true;
             chromeOption = new ChromeOptions();
@@ -139,22 +147,22 @@ namespace DownloadMP3Youtube
             chromeOption.AddArgument("--disable-infobars");
             chrome = new ChromeDriver(chromeServer, chromeOption); //Mở Chrome
             chrome.Navigate().GoToUrl(converterSite + "/youtube-converter");//Đi đến website
-            chrome.FindElementById("texturl").SendKeys(txtLink.Text.Trim()); //Chèn Link Youtube
+            chrome.FindElementById("texturl").SendKeys(link); //Chèn Link Youtube
             chrome.FindElementById("select_main").Click(); //Nhấn định dạng xuất tải về
             chrome.FindElementByXPath(@"//*[@id=""select_main""]/div/ul[1]/li[2]/a").Click(); //Chọn MP3
             chrome.FindElementById("advanced-options-link").Click(); //Mở tùy chọn nâng cao
             Thread.Sleep(2000);
             chrome.FindElementByXPath(@"//*[@id=""audioBitrate""]").Click();// Bắt đầu nhấn tùy chọn chất lượng bitrate mp3 
-            if (rad128Kbps.Checked == true)
+            if (bitrate == 128)
             {
                 chrome.FindElementByXPath(@"//*[@id=""audioBitrate""]/div/ul/li[4]/a").Click();//Nhấn MP3 chất lượng 128kbps
             }
-            else if (rad192Kbps.Checked == true)
+            else if (bitrate == 192)
             {
                 chrome.FindElementByXPath(@"//*[@id=""audioBitrate""]/div/ul/li[3]/a").Click();// Nhấn MP3 chất lượng 192kbps
 
             }
-            else if (rad320Kbps.Checked == true)
+            else if (bitrate == 320)
             {
                 chrome.FindElementByXPath(@"//*[@id=""audioBitrate""]/div/ul/li[1]/a").Click();//Nhấn MP3 chất lượng 320kbps
             }
@@ -333,8 +341,9 @@ namespace DownloadMP3Youtube
 
             if (chromeServer.IsRunning == true)
             {
+                chrome.Quit(); //Đóng Chrome trước khi dừng ChromeDriver
                 chromeServer.Dispose();
-                chrome.Quit();
+                chromeServer = ChromeDriverService.CreateDefaultService(); //ChromeDriver đã Dispose không chạy lại được, tạo mới cho lần sau
             }
         }
 

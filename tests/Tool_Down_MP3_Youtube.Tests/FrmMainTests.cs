@@ -181,6 +181,11 @@ namespace Tool_Down_MP3_Youtube.Tests
             return menu;
         }
 
+        private static bool Running(int pid)
+        {
+            return Process.GetProcesses().Any(p => p.Id == pid);
+        }
+
         private static Control[] AllControls(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c))).ToArray();
@@ -305,13 +310,17 @@ namespace Tool_Down_MP3_Youtube.Tests
             Ui(() => Control<TextBox>("txtLink").Text = link);
             Get();
             ChromeDriver first = Control<ChromeDriver>("chrome");
+            int firstDriver = Control<ChromeDriverService>("chromeServer").ProcessId;
             Get();
             ChromeDriver second = Control<ChromeDriver>("chrome");
+            int secondDriver = Control<ChromeDriverService>("chromeServer").ProcessId;
             Assert.Null(first.SessionId);
+            Assert.False(Running(firstDriver));
             Ui(() => form.Close());
             Assert.True(ended.Wait(TimeSpan.FromSeconds(30)));
             ended.Release();
             Assert.Null(second.SessionId);
+            Assert.False(Running(secondDriver));
             Assert.Null(error);
         }
 
