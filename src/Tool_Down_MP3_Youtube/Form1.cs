@@ -230,11 +230,11 @@ namespace DownloadMP3Youtube
                 chrome.GetScreenshot().SaveAsFile(Path.Combine(dir.FullName, "Test.png"), ScreenshotImageFormat.Png);
                 Bitmap bit = new Bitmap(Path.Combine(dir.FullName, "Test.png"));
                 var cloneBit = bit.Clone(cropScreen, bit.PixelFormat);
-                cloneBit.Save(Path.Combine(dir.FullName, nameMp3.ToString() + ".png"));
+                cloneBit.Save(Path.Combine(dir.FullName, nameMp3 + ".png"));
                 bit.Dispose();
                 File.Delete(Path.Combine(dir.FullName, "Test.png"));
                 picQR.Visible = true;
-                picQR.ImageLocation = Path.Combine(dir.FullName, nameMp3.ToString() + ".png");//Lấy đường dẫn hình mã QR
+                picQR.ImageLocation = Path.Combine(dir.FullName, nameMp3 + ".png");//Lấy đường dẫn hình mã QR
                 dir.Attributes = FileAttributes.Hidden;
             }
         }
